@@ -1,0 +1,19 @@
+using UnityEngine;
+using System;
+[System.Serializable]
+public class Save : MonoBehaviour{
+	public GameObject obj;
+	public Save() {
+	}
+	public virtual void  Start (){
+	}
+	public virtual void  OnTriggerEnter (){
+		// The TextMesh text must be an integer. It overwrites score, and deactivating this object
+		// stops further saves.
+		string one = ((TextMesh) obj.GetComponent(typeof(TextMesh))).text;
+		int two = int.Parse (one);
+		PlayerPrefs.SetInt("score", two);
+		gameObject.active = false;
+	}
+	public virtual void  Main(){}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+using System;
+[System.Serializable]
+public class Stena : MonoBehaviour{
+	public Vector3 one;
+	public Quaternion one_rot;
+	public Vector3 two;
+	public Quaternion two_rot;
+	public Vector3 three;
+	public Quaternion three_rot;
+	public Vector3 four;
+	public Quaternion four_rot;
+	public GameObject obj;
+	public Stena() {
+		this.one = new Vector3(0,0,0);
+		// EulerRotation takes radians; all zeros give the identity rotation.
+		this.one_rot = Quaternion.EulerRotation(0,0,0);
+		this.two = new Vector3(0,0,0);
+		this.two_rot = Quaternion.EulerRotation(0,0,0);
+		this.three = new Vector3(0,0,0);
+		this.three_rot = Quaternion.EulerRotation(0,0,0);
+		this.four = new Vector3(0,0,0);
+		this.four_rot = Quaternion.EulerRotation(0,0,0);
+	}
+	public virtual void  OnTriggerEnter (Collider other){
+		// The integer Range excludes 5, so count is 1 to 4, each equally likely.
+		int count = UnityEngine.Random.Range(1,5);
+		if(count == 1){
+			// Slot one uses this object's rotation rather than one_rot.
+			GameObject instGO2 = (GameObject)Instantiate(obj,one,transform.rotation);
+		}else if(count == 2){
+			Instantiate(obj,two,two_rot);
+		}else if(count == 3){
+			Instantiate(obj,three,three_rot);
+		}else{
+			Instantiate(obj,four,four_rot);
+		}
+	}
+	public virtual void  Main(){}
+}
