@@ -21,6 +21,7 @@ public class Quality : MonoBehaviour{
 		PlayerPrefs.SetInt("Quality", 1);
 	}
 	public virtual void  Start (){
+		Main();
 		if (qua == 1){
 			QualitySettings.currentLevel = (QualityLevel.Fast);
 		}else if (qua == 2){
@@ -30,8 +31,7 @@ public class Quality : MonoBehaviour{
 		}
 	}
 	/// <summary>
-	/// Unity does not call Main itself, so qua keeps its Inspector value unless Main runs before
-	/// Start.
+	/// Reads the saved level into qua; Start calls it first, as UnityScript ran it on load.
 	/// </summary>
 	public virtual void  Main (){
 		qua = PlayerPrefs.GetInt("Quality");
