@@ -35,7 +35,7 @@ public class TouchToLook : MonoBehaviour {
 					} else {
 						if(axes == RotationAxes.MouseXAndY) {
 							if(moveFingerId != touch.fingerId || moveFingerId == -1) {
-								Vector2 deltaPosition = Input.touches[0].deltaPosition;
+								Vector2 deltaPosition = touch.deltaPosition;
 								float rotationY = deltaPosition.x * sensitivityX * Time.deltaTime;
 								// Without invertX the sign is flipped, e.g. delta.x 10,
 								// sensitivity 5, deltaTime 0.02 gives 1, applied as -1 degree.
@@ -47,14 +47,14 @@ public class TouchToLook : MonoBehaviour {
 							}
 						} else if(axes == RotationAxes.MouseX) {
 							if(moveFingerId != touch.fingerId || moveFingerId == -1) {
-								Vector2 deltaPosition = Input.touches[0].deltaPosition;
+								Vector2 deltaPosition = touch.deltaPosition;
 								float rotationY = deltaPosition.x * sensitivityX * Time.deltaTime;
 								rotationY = invertX ? rotationY : rotationY * -1;
 								transform.Rotate(0, rotationY, 0);
 							}
 						} else if(axes == RotationAxes.MouseY) {
 							if(moveFingerId != touch.fingerId || moveFingerId == -1) {
-								Vector2 deltaPosition = Input.touches[0].deltaPosition;
+								Vector2 deltaPosition = touch.deltaPosition;
 								float rotationX = deltaPosition.y * sensitivityY * Time.deltaTime;
 								rotationX = invertY ? rotationX : rotationX * -1;
 								transform.localEulerAngles += new Vector3(rotationX, 0, 0);
