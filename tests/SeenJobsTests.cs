@@ -23,6 +23,9 @@ public class SeenJobsTests : SceneTest {
 		Assert.Null(Application.loadedLevelName);
 		Run(0.2f);
 		Assert.Equal("menu1", Application.loadedLevelName);
+		Application.loadedLevelName = null;
+		Run(0.2f);
+		Assert.Null(Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -8,18 +8,22 @@ public class GhostGirl : MonoBehaviour{
 	public bool on;
 	public AudioClip impact;
 	public AudioClip audio1;
+	bool played;
 	public GhostGirl() {
 		this.moveSpeed = 5.0f;;
 	}
 	public virtual void  Start (){
 	}
 	public virtual void  Update (){
-		// Once seen, this moves target and starts another sound and Wit every frame. The first Wit
-		// loads menu1 about 0.8 s later.
+		// Once seen, this moves target every frame; the first such frame plays audio1 and starts
+		// Wit, which loads menu1 0.8 s later.
 		if (on) {
 			target.transform.Translate(Vector3.forward * moveSpeed * Time.deltaTime);
-			audio.PlayOneShot(audio1);
-			StartCoroutine_Auto(Wit());
+			if (!played) {
+				played = true;
+				audio.PlayOneShot(audio1);
+				StartCoroutine_Auto(Wit());
+			}
 		}
 		if (!on){
 			// Until it is seen, the object is set to be destroyed 6 s on.
