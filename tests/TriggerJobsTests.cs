@@ -84,6 +84,8 @@ public class TriggerJobsTests : SceneTest {
 		Enter(next.transform);
 		Assert.True(GameObject.Find("7").transform.position == new Vector3(0, 0, 20));
 		Assert.False(((Generate_maps)next.GetComponent(typeof(Generate_maps))).enabled);
+		Enter(maps);
+		Assert.Single(Object.FindObjectsOfType(typeof(Generate_maps)), p => p.name == "6");
 	}
 
 	[Fact]
@@ -111,6 +113,8 @@ public class TriggerJobsTests : SceneTest {
 		Enter(ghost);
 		AssertSpawned(ghost.pos, Quaternion.identity);
 		Assert.False(ghost.enabled);
+		Enter(ghost);
+		Assert.Single(Object.FindObjectsOfType(typeof(Transform)), t => t.name.EndsWith("(Clone)"));
 	}
 
 	[Fact]
@@ -133,6 +137,8 @@ public class TriggerJobsTests : SceneTest {
 		Enter(rozetka);
 		AssertSpawned(rozetka.pos, Quaternion.Euler(0, 220, 0));
 		Assert.False(rozetka.enabled);
+		Enter(rozetka);
+		Assert.Single(Object.FindObjectsOfType(typeof(Transform)), t => t.name.EndsWith("(Clone)"));
 	}
 
 	[Fact]

@@ -17,6 +17,7 @@ public class Generate_maps : MonoBehaviour{
 	/// destroys "4" after one second.
 	/// </summary>
 	public virtual void  OnTriggerEnter (Collider other){
+		if (!enabled) return;
 		Vector3 r2 = r;
 		Vector3 pos2 =  obj.transform.position;
 		Vector3 pos3 = pos2 + r2;

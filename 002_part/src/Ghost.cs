@@ -13,6 +13,7 @@ public class Ghost : MonoBehaviour{
 	/// Spawns a random ghost entry at pos. The ghost array must not be empty.
 	/// </summary>
 	public virtual void  OnTriggerEnter (){
+		if (!enabled) return;
 		Instantiate(ghost[UnityEngine.Random.Range(0, ghost.Length)], pos.position, Quaternion.identity);
 		off.enabled = false;
 	}

@@ -10,6 +10,7 @@ public class Rozetka : MonoBehaviour{
 	public virtual void  Start (){
 	}
 	public virtual void  OnTriggerEnter (){
+		if (!enabled) return;
 		// Spawns a random rozetka entry at pos, turned 220 degrees about Y. The array must not be
 		// empty.
 		Instantiate(rozetka[UnityEngine.Random.Range(0, rozetka.Length)], pos.position, Quaternion.Euler(0, 220, 0));
