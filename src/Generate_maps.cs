@@ -18,19 +18,12 @@ public class Generate_maps : MonoBehaviour{
 	/// </summary>
 	public virtual void  OnTriggerEnter (Collider other){
 		if (!enabled) return;
-		Vector3 r2 = r;
-		Vector3 pos2 =  obj.transform.position;
-		Vector3 pos3 = pos2 + r2;
-		string name = obj.transform.name;
 		// obj's name must parse as an integer, or int.Parse throws.
-		int count = int.Parse (name);
-		GameObject instGO2 = (GameObject)Instantiate(obj,pos3,transform.rotation);
-		int q = (count)+ 1;
-		instGO2.name = q.ToString();
-		int ne = q-2;
-		string sr = ne.ToString();
-		GameObject d = GameObject.Find(sr);
-		Destroy(d,1f);
+		int number = int.Parse (obj.transform.name);
+		GameObject clone = (GameObject)Instantiate(obj,obj.transform.position + r,transform.rotation);
+		int next = number + 1;
+		clone.name = next.ToString();
+		Destroy(GameObject.Find((next-2).ToString()),1f);
 		script.enabled = false;
 	}
 	public virtual void  Main(){}

@@ -31,19 +31,14 @@ public class Generationdown : MonoBehaviour{
 			two += 2;
 			// The new piece goes 10.67 below and 0.53 behind o. For obj "5" it is named "6", and
 			// "4" is destroyed after one second.
-			Vector3 r2 = new Vector3(0,10.67f,0.53f);
-			Vector3 pos2 =  o.transform.position;
-			Vector3 pos3 = pos2 - r2;
+			Vector3 offset = new Vector3(0,10.67f,0.53f);
 			string name = obj.transform.name;
 			Debug.Log(name);
-			int count = int.Parse (name);
-			GameObject instGO2 = (GameObject)Instantiate(obj,pos3,o.transform.rotation);
-			int q = (count)+ 1;
-			instGO2.name = q.ToString();
-			int ne = q-2;
-			string sr = ne.ToString();
-			GameObject d = GameObject.Find(sr);
-			Destroy(d,1f);
+			int number = int.Parse (name);
+			GameObject clone = (GameObject)Instantiate(obj,o.transform.position - offset,o.transform.rotation);
+			int next = number + 1;
+			clone.name = next.ToString();
+			Destroy(GameObject.Find((next-2).ToString()),1f);
 			off.active = false;
 			on.active = true;
 		}

@@ -10,9 +10,8 @@ public class Save : MonoBehaviour{
 	public virtual void  OnTriggerEnter (){
 		// The TextMesh text must be an integer. It overwrites score, and deactivating this object
 		// stops further saves.
-		string one = ((TextMesh) obj.GetComponent(typeof(TextMesh))).text;
-		int two = int.Parse (one);
-		PlayerPrefs.SetInt("score", two);
+		int score = int.Parse (((TextMesh) obj.GetComponent(typeof(TextMesh))).text);
+		PlayerPrefs.SetInt("score", score);
 		gameObject.active = false;
 	}
 	public virtual void  Main(){}

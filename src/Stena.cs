@@ -26,7 +26,7 @@ public class Stena : MonoBehaviour{
 		// The integer Range excludes 5, so count is 1 to 4, each equally likely.
 		int count = UnityEngine.Random.Range(1,5);
 		if(count == 1){
-			GameObject instGO2 = (GameObject)Instantiate(obj,one,one_rot);
+			Instantiate(obj,one,one_rot);
 		}else if(count == 2){
 			Instantiate(obj,two,two_rot);
 		}else if(count == 3){
