@@ -29,7 +29,6 @@ public class StereoManagerJS : MonoBehaviour{
 		}
 	}
 	public virtual void  LateUpdate (){
-		bool stereoOn = true;
 		// The eyes sit 2*Eyesdistance apart (0.04 by default), and both aim at a point focal units
 		// ahead of Center.
 		Right.transform.localPosition = Vector3.right*Eyesdistance;
@@ -40,9 +39,8 @@ public class StereoManagerJS : MonoBehaviour{
 		// OldStereoMode is never set, so this search repeats every frame.
 		if(StereoMode != OldStereoMode){
 			StObjects= FindObjectsOfType(typeof(StereoObjectJS)) as StereoObjectJS[];
-			int length = StObjects.Length;
-			for (int k = 0; k < length; k = k+1){
-				if(StereoMode == stereoOn){
+			for (int k = 0; k < StObjects.Length; k++){
+				if(StereoMode){
 					if(StereoScopicColor == stereoColor.RedCyan){
 						StObjects[k].ToggletoStereoRedCyan();
 						PlayerPrefs.SetInt("stereoMode", 1);

@@ -13,11 +13,10 @@ public class StereoObjectJS : MonoBehaviour{
 	public StereoObjectJS() {
 	}
 	public virtual void  Awake () {
-		bool instantiateOn = true;
 		couleur = renderer.material.color;
 		clone.renderer.material.color = couleur;
 		// Applies the saved stereo mode on spawn, so objects created later match the current mode.
-		if(InstantiateObject == instantiateOn) InstantiateObjectFu();
+		if(InstantiateObject) InstantiateObjectFu();
 	}
 	public virtual void  ToggletoStereoGreenMagenta (){                
 		renderer.material.shader = Green;
