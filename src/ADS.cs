@@ -10,10 +10,10 @@ public class ADS : MonoBehaviour{
 	public virtual void  Start (){
 	}
 	public virtual void  Update (){
-		int l = Input.touchCount;
+		int count = Input.touchCount;
 		// Every touch is checked, so one beginning on texture opens link even when other fingers
 		// are down.
-		for (int i = 0; i < l; i++) {
+		for (int i = 0; i < count; i++) {
 			Touch touch = Input.GetTouch(i);
 			if (touch.phase == TouchPhase.Began) {
 				if (texture.HitTest(touch.position)){

@@ -24,8 +24,8 @@ public class FPSWalker : MonoBehaviour{
 		}
 		// Downward speed grows each step: 20*0.02 = 0.4 per fixed step at 50 Hz.
 		moveDirection.y -= gravity * Time.deltaTime;
-		CharacterController _char = (CharacterController) GetComponent(typeof(CharacterController));
-		CollisionFlags flags = _char.Move(moveDirection*Time.deltaTime);
+		CharacterController controller = (CharacterController) GetComponent(typeof(CharacterController));
+		CollisionFlags flags = controller.Move(moveDirection*Time.deltaTime);
 		// Grounded comes from this Move's contacts, so the next step uses it.
 		grounded = ( flags & CollisionFlags.Below) != 0;
 	}

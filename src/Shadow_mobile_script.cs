@@ -14,14 +14,14 @@ public class Shadow_mobile_script : MonoBehaviour{
 		Cry();
 	}
 	public virtual void  Cry (){
-		int rozxx = UnityEngine.Random.Range(-5,15);
-		int roz = UnityEngine.Random.Range(5,10);
+		int tiltX = UnityEngine.Random.Range(-5,15);
+		int turnSpeed = UnityEngine.Random.Range(5,10);
 		Quaternion rotation = transform.rotation;
 		// Writes -5 to 14 straight into the raw quaternion x component, not as degrees.
-		rotation.x = rozxx;
+		rotation.x = tiltX;
 		transform.rotation = rotation;
 		// Turns once by deltaTime*2*roz. For example, 0.0167*2*7 ≈ 0.23 degrees.
-		transform.Rotate (0, (2 * Time.deltaTime)*roz, 0);
+		transform.Rotate (0, (2 * Time.deltaTime)*turnSpeed, 0);
 	}
 	public virtual void  qwe (){
 		StartCoroutine_Auto(Woman());

@@ -64,12 +64,12 @@ if (touch .phase ==  TouchPhase .Moved  ||  touch .phase ==  TouchPhase .Station
 		cy  += posx;
 		// Pitch is held to ±60 degrees. Yaw in cy is never wrapped and keeps growing.
 		cx  =  Mathf. Clamp((cx - posy), -60, 60);
-		Quaternion  fward  =  Quaternion. Euler(cx, cy, 0);
-		Quaternion  fwardp  =  Quaternion. Euler(0, cy, 0);
-		mcamera .transform .rotation  =  Quaternion. Slerp(mcamera .transform .rotation, fward, (Time .deltaTime  *  xx));
-		ruka .transform .rotation  =  Quaternion. Slerp(ruka .transform .rotation, fward, (Time .deltaTime  *  1));
+		Quaternion  lookRotation  =  Quaternion. Euler(cx, cy, 0);
+		Quaternion  yawRotation  =  Quaternion. Euler(0, cy, 0);
+		mcamera .transform .rotation  =  Quaternion. Slerp(mcamera .transform .rotation, lookRotation, (Time .deltaTime  *  xx));
+		ruka .transform .rotation  =  Quaternion. Slerp(ruka .transform .rotation, lookRotation, (Time .deltaTime  *  1));
 		// The body takes only the yaw, so walking stays level whatever the pitch.
-		transform .rotation  =  Quaternion. Slerp(transform .rotation, fwardp, (Time .deltaTime  *  3));
+		transform .rotation  =  Quaternion. Slerp(transform .rotation, yawRotation, (Time .deltaTime  *  3));
 	} else {
 		if (object.Equals(touch .fingerId, walkfinger)  &&  walk  &&  canmove ) {
 			float  x  = default(float);
