@@ -10,7 +10,7 @@ public class GhostGirl : MonoBehaviour{
 	public AudioClip audio1;
 	bool played;
 	public GhostGirl() {
-		this.moveSpeed = 5.0f;;
+		this.moveSpeed = 5.0f;
 	}
 	public virtual void  Start (){
 	}

@@ -17,7 +17,7 @@ public class Quality : MonoBehaviour{
 		PlayerPrefs.SetInt("Quality", 2);
 	}
 	public virtual void  Fast (){
-		QualitySettings.currentLevel = (QualityLevel.Fast);;
+		QualitySettings.currentLevel = (QualityLevel.Fast);
 		PlayerPrefs.SetInt("Quality", 1);
 	}
 	public virtual void  Start (){
