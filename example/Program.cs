@@ -1,4 +1,4 @@
-// The start: does the engine's host part for the scripts. It builds a small scene in code, holds a
+// Does the engine's host part for the scripts. It builds a small scene in code, holds a
 // walking touch for a few seconds of frames, and prints what the scripts did.
 using System.Linq;
 using UnityEngine;

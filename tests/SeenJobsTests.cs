@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J19: GhostGirl, once a camera sees it; J23: anaglyph stereo.</summary>
+/// <summary>GhostGirl, once a camera sees it, and anaglyph stereo.</summary>
 public class SeenJobsTests : SceneTest {
 	GhostGirl Girl (Quaternion cameraRotation) {
 		GhostGirl girl = Add<GhostGirl>("girl");

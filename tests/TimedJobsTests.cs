@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J8, J9, J11, J20, J21, J22: jobs run by frames, waits and distances.</summary>
+/// <summary>Jobs run by frames, waits and distances.</summary>
 public class TimedJobsTests : SceneTest {
 	[Fact]
 	public void BabySinePlaysItsSoundAfterSixtyToEightyNineSecondsAndAgain () {

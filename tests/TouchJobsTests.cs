@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1, J2, J3, J6, J7: jobs driven by touches, on an 800 × 480 screen.</summary>
+/// <summary>Jobs driven by touches, on an 800 × 480 screen.</summary>
 public class TouchJobsTests : SceneTest {
 	static Touch Finger (int id, TouchPhase phase, float x, float y, float dx = 0, float dy = 0) {
 		return new Touch { fingerId = id, phase = phase, position = new Vector2(x, y), deltaPosition = new Vector2(dx, dy) };

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J4, J5: walking on the controller; J10, J12 to J18: jobs run by entering a trigger.</summary>
+/// <summary>Walking on the controller, and jobs run by entering a trigger.</summary>
 public class TriggerJobsTests : SceneTest {
 	static T Trigger<T> (string name) where T : Component {
 		T script = Add<T>(name);
