@@ -8,7 +8,7 @@ public class Generate_maps : MonoBehaviour{
 	float dist;
 	public Generate_maps script;
 	public Generate_maps() {
-		this.r = new Vector3(0,0,0);
+		this.r = Vector3.zero;
 	}
 	public virtual void  Start (){
 	}

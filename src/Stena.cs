@@ -12,15 +12,14 @@ public class Stena : MonoBehaviour{
 	public Quaternion four_rot;
 	public GameObject obj;
 	public Stena() {
-		this.one = new Vector3(0,0,0);
-		// EulerRotation takes radians; all zeros give the identity rotation.
-		this.one_rot = Quaternion.EulerRotation(0,0,0);
-		this.two = new Vector3(0,0,0);
-		this.two_rot = Quaternion.EulerRotation(0,0,0);
-		this.three = new Vector3(0,0,0);
-		this.three_rot = Quaternion.EulerRotation(0,0,0);
-		this.four = new Vector3(0,0,0);
-		this.four_rot = Quaternion.EulerRotation(0,0,0);
+		this.one = Vector3.zero;
+		this.one_rot = Quaternion.identity;
+		this.two = Vector3.zero;
+		this.two_rot = Quaternion.identity;
+		this.three = Vector3.zero;
+		this.three_rot = Quaternion.identity;
+		this.four = Vector3.zero;
+		this.four_rot = Quaternion.identity;
 	}
 	public virtual void  OnTriggerEnter (Collider other){
 		// The integer Range excludes 5, so count is 1 to 4, each equally likely.
